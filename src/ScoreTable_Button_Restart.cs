@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+using System.Runtime.CompilerServices;
+
+[Serializable]
+public class ScoreTable_Button_Restart : MonoBehaviour
+{
+	public GameObject loading;
+
+	public ScoreTable_Button_Restart()
+	{
+	}
+
+	public void Button()
+	{
+		GetComponent<AudioSource>().Play();
+		// Resets global listener volume, so later sounds play at full level.
+		AudioListener.volume = 1f;
+		Instantiate(loading);
+	}
+}
