@@ -1,0 +1,57 @@
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// The game keeps its state in statics: each test starts from an empty scene and empty PlayerPrefs.
+public class SceneTest
+{
+    public SceneTest()
+    {
+        foreach (var g in Object.FindObjectsOfType<GameObject>()) Object.Destroy(g);
+        PlayerPrefs.DeleteAll();
+    }
+}
+
+public class ControllerTests : SceneTest
+{
+    [Fact]
+    public void LaunchRestoresProgressPlaysMusicAndOpensMainMenuAt4s()
+    {
+        PlayerPrefs.SetInt("TotalAmount", 1500);
+        PlayerPrefs.SetInt("Player03", 1);
+        Controller.level02 = 7;
+        Controller.music = "ON";
+        Application.loadedLevelName = "";
+        var startup = new GameObject("Controller");
+        var music = startup.AddComponent<AudioSource>();
+        startup.AddComponent<Controller>();
+
+        Time.Advance(3.5f);
+        Assert.Equal((480, 800, true), (Screen.width, Screen.height, Screen.fullScreen));
+        Assert.True(music.isPlaying);
+        Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
+        Assert.Equal((1500f, 1, ""), (Controller.totalAmount, Controller.Player03, Controller.music));
+        Assert.Equal(0, Controller.level02);
+        Assert.Equal("", Application.loadedLevelName);
+
+        Time.Advance(0.5f);
+        Assert.Equal("MainMenu", Application.loadedLevelName);
+        Assert.True(startup);
+    }
+
+    [Fact]
+    public void MusicSwitchStopsAndPlaysTheControllersAudioSource()
+    {
+        var startup = new GameObject("Controller");
+        var music = startup.AddComponent<AudioSource>();
+        var controller = startup.AddComponent<Controller>();
+
+        controller.MusicOn();
+        Assert.True(music.isPlaying);
+        controller.MusicOff();
+        Assert.False(music.isPlaying);
+        controller.MusicOn();
+        Assert.True(music.isPlaying);
+    }
+}
