@@ -133,11 +133,11 @@ public static class Time
                 if (result is IEnumerator routine) b.StartCoroutine(routine);
             }
             waiting.RemoveAll(w => !w.owner);
-            var due = waiting.Where(w => w.wake <= end).OrderBy(w => w.wake).ToList();
-            if (due.Count == 0) break;
-            waiting.Remove(due[0]);
-            time = due[0].wake;
-            Step(due[0].owner, due[0].routine);
+            if (!waiting.Any(w => w.wake <= end)) break;
+            var next = waiting.MinBy(w => w.wake);
+            waiting.Remove(next);
+            time = next.wake;
+            Step(next.owner, next.routine);
         }
         time = end;
     }
