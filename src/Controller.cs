@@ -101,14 +101,14 @@ public class Controller : MonoBehaviour
         // Fixed 480 by 800 full-screen size.
         Screen.SetResolution(480, 800, true);
 
+		// Runs before the music choice and the scene change below, so the saved music setting
+		// counts and the statics hold saved values by the time MainMenu loads.
+		GetInt ();
+
         if (music == "ON")
             MusicOn();
         else
             MusicOff();
-
-		// Runs before the scene change below, so the statics hold saved values by the time
-		// MainMenu loads.
-		GetInt ();
 
         // Kept alive across scenes, so music from its AudioSource carries on into the menu and
         // game.
@@ -122,7 +122,8 @@ public class Controller : MonoBehaviour
     }
 
     /// <summary>
-    /// Copies saved values from PlayerPrefs into the statics. A key never written reads back as 0.
+    /// Copies saved values from PlayerPrefs into the statics. A key never written reads back as 0; Music
+    /// keeps its current value.
     /// </summary>
     public void GetInt(){
 
@@ -143,6 +144,8 @@ public class Controller : MonoBehaviour
 		level04 = PlayerPrefs.GetInt ("level04");
 		level05 = PlayerPrefs.GetInt ("level05");
 		level06 = PlayerPrefs.GetInt ("level06");
+		level07 = PlayerPrefs.GetInt ("level07");
+		level08 = PlayerPrefs.GetInt ("level08");
 
 		//Game mode
         gameMode02 = PlayerPrefs.GetInt("gameMode02");
@@ -150,7 +153,7 @@ public class Controller : MonoBehaviour
         gameMode04 = PlayerPrefs.GetInt("gameMode04");
 
 		//Audio
-		music = PlayerPrefs.GetString ("Music");
+		music = PlayerPrefs.GetString ("Music", music);
 		// With no saved Rate this sets rate to 0, replacing its default of 1.
 		rate = PlayerPrefs.GetInt ("Rate");
 

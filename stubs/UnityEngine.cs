@@ -189,7 +189,7 @@ public static class PlayerPrefs
 {
     static Dictionary<string, object> values = new Dictionary<string, object>();
     public static int GetInt(string key) => values.TryGetValue(key, out var v) && v is int i ? i : 0;
-    public static string GetString(string key) => values.TryGetValue(key, out var v) && v is string s ? s : "";
+    public static string GetString(string key, string defaultValue) => values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
     public static void SetInt(string key, int value) => values[key] = value;
     public static void SetString(string key, string value) => values[key] = value;
     public static void DeleteAll() => values.Clear();

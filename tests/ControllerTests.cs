@@ -20,6 +20,7 @@ public class ControllerTests : SceneTest
     {
         PlayerPrefs.SetInt("TotalAmount", 1500);
         PlayerPrefs.SetInt("Player03", 1);
+        PlayerPrefs.SetInt("level08", 1);
         Controller.level02 = 7;
         Controller.music = "ON";
         Application.loadedLevelName = "";
@@ -31,13 +32,27 @@ public class ControllerTests : SceneTest
         Assert.Equal((480, 800, true), (Screen.width, Screen.height, Screen.fullScreen));
         Assert.True(music.isPlaying);
         Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
-        Assert.Equal((1500f, 1, ""), (Controller.totalAmount, Controller.Player03, Controller.music));
+        Assert.Equal((1500f, 1, 1, "ON"), (Controller.totalAmount, Controller.Player03, Controller.level08, Controller.music));
         Assert.Equal(0, Controller.level02);
         Assert.Equal("", Application.loadedLevelName);
 
         Time.Advance(0.5f);
         Assert.Equal("MainMenu", Application.loadedLevelName);
         Assert.True(startup);
+    }
+
+    [Fact]
+    public void LaunchKeepsMusicSwitchedOffInAnEarlierGame()
+    {
+        PlayerPrefs.SetString("Music", "OFF");
+        Controller.music = "ON";
+        var startup = new GameObject("Controller");
+        var music = startup.AddComponent<AudioSource>();
+        startup.AddComponent<Controller>();
+
+        Time.Advance(0);
+        Assert.False(music.isPlaying);
+        Assert.Equal("OFF", Controller.music);
     }
 
     [Fact]
