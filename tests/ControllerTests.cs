@@ -11,6 +11,14 @@ public class SceneTest
         foreach (var g in Object.FindObjectsOfType<GameObject>()) Object.Destroy(g);
         PlayerPrefs.DeleteAll();
     }
+
+    // An object named after its script, with the AudioSource that the script plays.
+    protected static T Build<T>() where T : MonoBehaviour, new()
+    {
+        var holder = new GameObject(typeof(T).Name);
+        holder.AddComponent<AudioSource>();
+        return holder.AddComponent<T>();
+    }
 }
 
 public class ControllerTests : SceneTest
@@ -24,9 +32,7 @@ public class ControllerTests : SceneTest
         Controller.level02 = 7;
         Controller.music = "ON";
         Application.loadedLevelName = "";
-        var startup = new GameObject("Controller");
-        var music = startup.AddComponent<AudioSource>();
-        startup.AddComponent<Controller>();
+        var music = Build<Controller>().audio;
 
         Time.Advance(3.5f);
         Assert.Equal((480, 800, true), (Screen.width, Screen.height, Screen.fullScreen));
@@ -38,7 +44,7 @@ public class ControllerTests : SceneTest
 
         Time.Advance(0.5f);
         Assert.Equal("MainMenu", Application.loadedLevelName);
-        Assert.True(startup);
+        Assert.True(music.gameObject);
     }
 
     [Fact]
@@ -46,9 +52,7 @@ public class ControllerTests : SceneTest
     {
         PlayerPrefs.SetString("Music", "OFF");
         Controller.music = "ON";
-        var startup = new GameObject("Controller");
-        var music = startup.AddComponent<AudioSource>();
-        startup.AddComponent<Controller>();
+        var music = Build<Controller>().audio;
 
         Time.Advance(0);
         Assert.False(music.isPlaying);
@@ -58,9 +62,8 @@ public class ControllerTests : SceneTest
     [Fact]
     public void MusicSwitchStopsAndPlaysTheControllersAudioSource()
     {
-        var startup = new GameObject("Controller");
-        var music = startup.AddComponent<AudioSource>();
-        var controller = startup.AddComponent<Controller>();
+        var controller = Build<Controller>();
+        var music = controller.audio;
 
         controller.MusicOn();
         Assert.True(music.isPlaying);

@@ -3,13 +3,6 @@ using Xunit;
 
 public class RewardAndScoreTableTests : SceneTest
 {
-    static T Build<T>() where T : MonoBehaviour, new()
-    {
-        var holder = new GameObject(typeof(T).Name);
-        holder.AddComponent<AudioSource>();
-        return holder.AddComponent<T>();
-    }
-
     [Fact]
     public void RewardPlaysAndAdds4000After2s()
     {
