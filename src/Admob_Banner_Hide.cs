@@ -11,14 +11,13 @@ public class Admob_Banner_Hide : MonoBehaviour
 
     public IEnumerator BannerHide()
     {
-        bool h = true;
         while (true)
         {
             yield return new WaitForSeconds(1);
 
             // Polled once a second, the banner is hidden only while play is on, fuel remains and
             // there has been no crash.
-            if (Controller.canPlay == h && Controller.fuel == h && !Controller.crashed)
+            if (Controller.canPlay && Controller.fuel && !Controller.crashed)
                 AdmobAd.Instance().HideBannerAd();
         }
     }
