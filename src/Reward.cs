@@ -1,16 +1,10 @@
 using System.Collections;
 using System;
 using UnityEngine;
-using System.Runtime.CompilerServices;
-using System.Collections.Generic;
 
 [Serializable]
 public class Reward : MonoBehaviour
 {
-	public Reward()
-	{
-	}
-
 	/// <summary>
 	/// Unity runs this Start as a coroutine; destroying the object first skips the bonus.
 	/// </summary>

@@ -1,14 +1,9 @@
 using System;
 using UnityEngine;
-using System.Runtime.CompilerServices;
 
 [Serializable]
 public class ScoreTable_Button_Ranking : MonoBehaviour
 {
-	public ScoreTable_Button_Ranking()
-	{
-	}
-
 	public void Button()
 	{
 		GetComponent<AudioSource>().Play();

@@ -1,15 +1,10 @@
 using System;
 using UnityEngine;
-using System.Runtime.CompilerServices;
 
 [Serializable]
 public class ScoreTable_Button_Restart : MonoBehaviour
 {
 	public GameObject loading;
-
-	public ScoreTable_Button_Restart()
-	{
-	}
 
 	public void Button()
 	{
