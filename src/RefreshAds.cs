@@ -3,13 +3,8 @@ using System.Collections;
 
 public class RefreshAds : MonoBehaviour {
 
-    public int RefreshTime;
-   
-    public RefreshAds()
-    {
-        // Default of 60 seconds, which a value set in the Inspector replaces.
-        RefreshTime = 60;
-    }
+    // Default of 60 seconds, which a value set in the Inspector replaces.
+    public int RefreshTime = 60;
 
     // Use this for initialization
     void Start ()
