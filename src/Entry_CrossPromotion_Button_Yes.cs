@@ -56,9 +56,4 @@ public class Entry_CrossPromotion_Button_Yes : MonoBehaviour
 			return Uri.TryCreate(link, UriKind.Absolute, out uri)
 				&& (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
 		}
-
-
-		public virtual void Main ()
-		{
-		}
 		}
